@@ -1,0 +1,20 @@
+namespace Fishoku
+{
+    /// <summary>
+    /// Starts the single Windows Forms UI thread; the application runs until frmMain closes.
+    /// </summary>
+    internal static class Program
+    {
+        /// <summary>
+        ///  The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // To customize application configuration such as set high DPI settings or default font,
+            // see https://aka.ms/applicationconfiguration.
+            ApplicationConfiguration.Initialize();
+            Application.Run(new frmMain());
+        }
+    }
+}
