@@ -9,7 +9,9 @@ static class ApplicationConfiguration
     {
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
+#if NETCOREAPP
         // SystemAware scales by the primary display's DPI at startup.
         Application.SetHighDpiMode(HighDpiMode.SystemAware);
+#endif
     }
 }

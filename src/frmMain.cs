@@ -11,7 +11,7 @@ namespace Fishoku
         private TesseractEngine _engine;
 
         private string GetFullPath(string fileName)
-        => string.Format(@"{0}\Receipts\{1}", Application.StartupPath, fileName);
+        => Path.Combine(Application.StartupPath, "Receipts", fileName);
 
         public frmMain()
         {
