@@ -110,7 +110,9 @@ namespace Fishoku
 
         private void btnRunOCR_Click(object sender, EventArgs e)
         {
-
+            if (lbReceipts.SelectedItem == null) return;
+            RunOCR(PreprocessImage(GetFullPath($"{lbReceipts.SelectedItem}")));
+            txtVKN.Text = Helper.ExtractData(txtConsole.Text).TryGetValue("V", out var vkn) ? vkn : "";
         }
     }
 }
