@@ -1,0 +1,50 @@
+namespace Fishoku.Tests
+{
+    using System.Drawing.Imaging;
+    using Xunit;
+
+    public class FrmMainTests
+    {
+        // Draws a receipt photo into Receipts/ beside the program, starts frmMain and picks the photo in its list.
+        private static frmMain StartAndPick(string fileName, string text)
+        {
+            using (var bmp = new Bitmap(700, 120))
+            using (var g = Graphics.FromImage(bmp))
+            using (var font = new Font("DejaVu Sans", 24))
+            {
+                g.Clear(Color.White);
+                g.DrawString(text, font, Brushes.Black, 30, 30);
+                bmp.Save(Path.Combine(Application.StartupPath, "Receipts", fileName), ImageFormat.Jpeg);
+            }
+            var form = new frmMain();
+            form.Show();
+            ((ListBox)form.Controls.Find("lbReceipts", true)[0]).SelectedItem = fileName;
+            return form;
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+            => (T)form.Controls.Find(name, true)[0];
+
+        [Fact]
+        public void PickingAReceiptShowsItAndItsText()
+        {
+            using var form = StartAndPick("pick.jpg", "TOPLAM *125,50");
+
+            Assert.NotNull(Find<PictureBox>(form, "pictureBox1").Image);
+            Assert.Contains("TOPLAM *125,50", Find<TextBox>(form, "txtConsole").Text);
+        }
+
+        [Fact]
+        public void ButtonReadsThePreprocessedReceiptAndFillsItsVkn()
+        {
+            using var form = StartAndPick("vkn.jpg", "VKN: 1234567890");
+            var console = Find<TextBox>(form, "txtConsole");
+            console.Text = "";
+
+            Find<Button>(form, "btnRunOCR").PerformClick();
+
+            Assert.Contains("VKN: 1234567890", console.Text);
+            Assert.Equal("1234567890", Find<TextBox>(form, "txtVKN").Text);
+        }
+    }
+}
