@@ -48,7 +48,7 @@ namespace Emgu.CV
                 // The bitmap's bytes run B, G, R.
                 for (int x = 0; x < mat.Cols; x++)
                     for (int c = 0; c < 3; c++)
-                        mat.Data[(y * mat.Cols + x) * 3 + c] = row[x * 3 + (mode == ImreadModes.ColorRgb ? 2 - c : c)];
+                        mat.Data[(y * mat.Cols + x) * 3 + c] = row[x * 3 + 2 - c];
             }
             bmp.UnlockBits(bits);
             return mat;
