@@ -36,7 +36,9 @@ namespace Fishoku
             // SelectedIndexChanged also fires when the selection is cleared.
             if (lbReceipts.SelectedItem == null) return;
             var path = GetFullPath($"{lbReceipts.SelectedItem}");
+            var previousImage = pictureBox1.Image;
             pictureBox1.Image = Image.FromFile(path);
+            previousImage?.Dispose();
             RunOCR();
         }
 

@@ -5,17 +5,21 @@ namespace Fishoku.Tests
 
     public class FrmMainTests
     {
-        // Draws a receipt photo into Receipts/ beside the program, starts frmMain and picks the photo in its list.
+        // Draws a receipt photo into Receipts/ beside the program.
+        private static void DrawReceipt(string fileName, string text)
+        {
+            using var bmp = new Bitmap(700, 120);
+            using var g = Graphics.FromImage(bmp);
+            using var font = new Font("DejaVu Sans", 24);
+            g.Clear(Color.White);
+            g.DrawString(text, font, Brushes.Black, 30, 30);
+            bmp.Save(Path.Combine(Application.StartupPath, "Receipts", fileName), ImageFormat.Jpeg);
+        }
+
+        // Draws a receipt, starts frmMain and picks the receipt in its list.
         private static frmMain StartAndPick(string fileName, string text)
         {
-            using (var bmp = new Bitmap(700, 120))
-            using (var g = Graphics.FromImage(bmp))
-            using (var font = new Font("DejaVu Sans", 24))
-            {
-                g.Clear(Color.White);
-                g.DrawString(text, font, Brushes.Black, 30, 30);
-                bmp.Save(Path.Combine(Application.StartupPath, "Receipts", fileName), ImageFormat.Jpeg);
-            }
+            DrawReceipt(fileName, text);
             var form = new frmMain();
             form.Show();
             ((ListBox)form.Controls.Find("lbReceipts", true)[0]).SelectedItem = fileName;
@@ -28,10 +32,16 @@ namespace Fishoku.Tests
         [Fact]
         public void PickingAReceiptShowsItAndItsText()
         {
+            DrawReceipt("next.jpg", "FIS NO 0042");
             using var form = StartAndPick("pick.jpg", "TOPLAM *125,50");
+            var first = Find<PictureBox>(form, "pictureBox1").Image;
 
-            Assert.NotNull(Find<PictureBox>(form, "pictureBox1").Image);
+            Assert.NotNull(first);
             Assert.Contains("TOPLAM *125,50", Find<TextBox>(form, "txtConsole").Text);
+
+            // Picking the next receipt releases the one shown before.
+            Find<ListBox>(form, "lbReceipts").SelectedItem = "next.jpg";
+            Assert.Throws<ArgumentException>(() => first.Width);
         }
 
         [Fact]
