@@ -20,9 +20,8 @@ namespace Fishoku
 
         private void frmMain_Load(object sender, EventArgs e)
         {
-            // The tessdata folder is resolved against the current working directory, not
-            // StartupPath; "tur+eng" loads both language models together.
-            _engine = new TesseractEngine("./tessdata", "tur+eng", EngineMode.Default);
+            // The tessdata folder lies beside the program; "tur+eng" loads both language models together.
+            _engine = new TesseractEngine(Path.Combine(Application.StartupPath, "tessdata"), "tur+eng", EngineMode.Default);
             string receiptPath = Path.Combine(Application.StartupPath, "Receipts");
             // Only .jpg files directly in Receipts are listed; the list keeps bare names, and
             // GetFullPath rebuilds the path.

@@ -16,10 +16,11 @@ namespace Fishoku.Tests
             bmp.Save(Path.Combine(Application.StartupPath, "Receipts", fileName), ImageFormat.Jpeg);
         }
 
-        // Draws a receipt, starts frmMain and picks the receipt in its list.
+        // Draws a receipt, starts frmMain from another working directory, as a shortcut may, and picks the receipt.
         private static frmMain StartAndPick(string fileName, string text)
         {
             DrawReceipt(fileName, text);
+            Directory.SetCurrentDirectory(Path.GetTempPath());
             var form = new frmMain();
             form.Show();
             ((ListBox)form.Controls.Find("lbReceipts", true)[0]).SelectedItem = fileName;
