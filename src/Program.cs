@@ -1,17 +1,20 @@
-namespace Fishoku;
-
-static class ApplicationConfiguration
+namespace Fishoku
 {
     /// <summary>
-    ///  Initialize application configuration.
+    /// Starts the single Windows Forms UI thread; the application runs until frmMain closes.
     /// </summary>
-    public static void Initialize()
+    internal static class Program
     {
-        Application.EnableVisualStyles();
-        Application.SetCompatibleTextRenderingDefault(false);
-#if NETCOREAPP
-        // SystemAware scales by the primary display's DPI at startup.
-        Application.SetHighDpiMode(HighDpiMode.SystemAware);
-#endif
+        /// <summary>
+        ///  The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // To customize application configuration such as set high DPI settings or default font,
+            // see https://aka.ms/applicationconfiguration.
+            ApplicationConfiguration.Initialize();
+            Application.Run(new frmMain());
+        }
     }
 }
