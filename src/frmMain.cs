@@ -55,7 +55,7 @@ namespace Fishoku
             return thresh;
         }
 
-        private void RunOCR(string @file)
+        private void RunOCR(string file)
         {
             if (_engine == null)
             {
@@ -102,7 +102,7 @@ namespace Fishoku
         private void RunOCR(Mat mat)
         {
             // The fixed name in the working directory is overwritten on each call.
-            string fileName = $"temp_ocr.png";
+            string fileName = "temp_ocr.png";
             mat.Save(fileName);
             using Pix pix = Pix.LoadFromFile(fileName);
             using Page page = _engine.Process(pix);
