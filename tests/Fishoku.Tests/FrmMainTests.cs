@@ -23,7 +23,7 @@ namespace Fishoku.Tests
             Directory.SetCurrentDirectory(Path.GetTempPath());
             var form = new frmMain();
             form.Show();
-            ((ListBox)form.Controls.Find("lbReceipts", true)[0]).SelectedItem = fileName;
+            Find<ListBox>(form, "lbReceipts").SelectedItem = fileName;
             return form;
         }
 
